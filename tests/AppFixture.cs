@@ -77,7 +77,7 @@ namespace SBWC2.Tests
 
 		/// <summary>
 		/// Clicks, and closes the error box the click opens, which would block the test. Returns the
-		/// box's text, or null when none opened.
+		/// box's text, or null when none opened. Mono's message box keeps its text in msgbox_text.
 		/// </summary>
 		public static string ClickAnsweringError(Button button)
 		{
