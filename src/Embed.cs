@@ -23,7 +23,9 @@ namespace SBWC2
 
 				var rm = new ResourceManager(this.GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly());
 
-				return Assembly.Load((byte[])rm.GetObject(resourceName));
+				// A name that is not embedded is left to the runtime as well.
+				byte[] assembly = (byte[])rm.GetObject(resourceName);
+				return assembly != null ? Assembly.Load(assembly) : null;
 			};
 		}
 	}

@@ -1,4 +1,6 @@
 using System.Collections;
+using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
 using Xunit;
 
@@ -88,6 +90,8 @@ namespace SBWC2.Tests
 			// Embed loads it from the exe's resources, so it has no file of its own.
 			Assert.Equal("AForge.Video.DirectShow", devices.GetType().Assembly.GetName().Name);
 			Assert.Equal("", devices.GetType().Assembly.Location);
+			// A name that is not embedded is left to the runtime, which reports it as not found.
+			Assert.Throws<FileNotFoundException>(() => Assembly.Load("NotEmbedded"));
 		}
 	}
 }
