@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 using AForge.Video.DirectShow;
 
@@ -48,7 +50,7 @@ namespace SBWC2
 			if (regkey != null)
 			{
 				_user = (string)regkey.GetValue("User", "");
-				_pass = (string)regkey.GetValue("Pass", "");
+				_pass = Unprotect(regkey.GetValue("Pass", ""));
 				// Flags are stored as DWORD 1 or 0, and only 1 reads as true. Each numeric value
 				// must be a DWORD, or the int cast throws.
 				_checknewversion = ((int)regkey.GetValue("CheckNewVersion", 1) == 1);
@@ -62,7 +64,7 @@ namespace SBWC2
 				_proxyserver = (string)regkey.GetValue("ProxyServer", "");
 				_proxyport = (int)regkey.GetValue("ProxyPort", 8080);
 				_proxyuser = (string)regkey.GetValue("ProxyUser", "");
-				_proxypass = (string)regkey.GetValue("ProxyPass", "");
+				_proxypass = Unprotect(regkey.GetValue("ProxyPass", ""));
 
 				regkey.Close();
 			}
@@ -99,7 +101,7 @@ namespace SBWC2
 				if (regkey != null)
 				{
 					regkey.SetValue("User", _user);
-					regkey.SetValue("Pass", _pass);
+					regkey.SetValue("Pass", ProtectedData.Protect(Encoding.UTF8.GetBytes(_pass), null, DataProtectionScope.CurrentUser));
 					regkey.SetValue("CheckNewVersion", _checknewversion ? 1 : 0);
 					regkey.SetValue("SaveLogin", _savelogin ? 1 : 0);
 					regkey.SetValue("AutoLogin", _autologin ? 1 : 0);
@@ -111,7 +113,7 @@ namespace SBWC2
 					regkey.SetValue("ProxyServer", _proxyserver);
 					regkey.SetValue("ProxyPort", _proxyport);
 					regkey.SetValue("ProxyUser", _proxyuser);
-					regkey.SetValue("ProxyPass", _proxypass);
+					regkey.SetValue("ProxyPass", ProtectedData.Protect(Encoding.UTF8.GetBytes(_proxypass), null, DataProtectionScope.CurrentUser));
 
 					regkey.Close();
 
@@ -119,6 +121,14 @@ namespace SBWC2
 					_modified = false;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Passwords are saved encrypted for the current user; one saved in plain text before reads as it is.
+		/// </summary>
+		private static string Unprotect(object value)
+		{
+			return value is byte[] ? Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])value, null, DataProtectionScope.CurrentUser)) : (string)value;
 		}
 
 		public String User

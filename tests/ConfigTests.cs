@@ -43,8 +43,15 @@ namespace SBWC2.Tests
 			config.ProxyPass = "pp";
 			config.save();
 
-			Assert.Equal("Anna", Registry.CurrentUser.OpenSubKey(Key).GetValue("User"));
+			RegistryKey key = Registry.CurrentUser.OpenSubKey(Key, true);
+			Assert.Equal("Anna", key.GetValue("User"));
+			Assert.NotEqual("anna1", key.GetValue("Pass"));
+			Assert.NotEqual("pp", key.GetValue("ProxyPass"));
 			Assert.Equal(new object[] { "Anna", "anna1", false, true, true, true, "Kamera", 5, 80, true, "proxy", 3128, "pu", "pp" }, Values(new Config()));
+
+			// A password saved in plain text before still reads.
+			key.SetValue("Pass", "alt");
+			Assert.Equal("alt", new Config().Pass);
 		}
 
 		[Fact]
