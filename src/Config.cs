@@ -101,7 +101,7 @@ namespace SBWC2
 				if (regkey != null)
 				{
 					regkey.SetValue("User", _user);
-					regkey.SetValue("Pass", ProtectedData.Protect(Encoding.UTF8.GetBytes(_pass), null, DataProtectionScope.CurrentUser));
+					regkey.SetValue("Pass", Protect(_pass));
 					regkey.SetValue("CheckNewVersion", _checknewversion ? 1 : 0);
 					regkey.SetValue("SaveLogin", _savelogin ? 1 : 0);
 					regkey.SetValue("AutoLogin", _autologin ? 1 : 0);
@@ -113,7 +113,7 @@ namespace SBWC2
 					regkey.SetValue("ProxyServer", _proxyserver);
 					regkey.SetValue("ProxyPort", _proxyport);
 					regkey.SetValue("ProxyUser", _proxyuser);
-					regkey.SetValue("ProxyPass", ProtectedData.Protect(Encoding.UTF8.GetBytes(_proxypass), null, DataProtectionScope.CurrentUser));
+					regkey.SetValue("ProxyPass", Protect(_proxypass));
 
 					regkey.Close();
 
@@ -126,6 +126,11 @@ namespace SBWC2
 		/// <summary>
 		/// Passwords are saved encrypted for the current user; one saved in plain text before reads as it is.
 		/// </summary>
+		private static byte[] Protect(string value)
+		{
+			return ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser);
+		}
+
 		private static string Unprotect(object value)
 		{
 			return value is byte[] ? Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])value, null, DataProtectionScope.CurrentUser)) : (string)value;
