@@ -41,7 +41,7 @@ namespace SBWC2
 			_user = user;
 			_pass = pass;
 
-			int result = Call("login", out string[] lines);
+			int result = Call("login", out _);
 			_isloggedin = (result == 0);
 			return result;
 		}
@@ -59,7 +59,7 @@ namespace SBWC2
 
 		public int SetAccess(bool board, bool all, string[] access)
 		{
-			return Call("setaccess", out string[] lines, "board", board ? "1" : "0", "all", all ? "1" : "0", "access", String.Join("\n", access));
+			return Call("setaccess", out _, "board", board ? "1" : "0", "all", all ? "1" : "0", "access", String.Join("\n", access));
 		}
 
 		public int SearchUser(string text, out string[] users)

@@ -136,7 +136,7 @@ namespace SBWC2.Tests
 				}
 			}
 
-			AppFixture.Login("Anna", "anna1").GetAccess(out bool board, out bool all_stored, out string[] list);
+			AppFixture.Login("Anna", "anna1").GetAccess(out _, out bool all_stored, out _);
 			Assert.True(all_stored);
 		}
 	}
