@@ -133,7 +133,7 @@ namespace SBWC2
 
 		private static string Unprotect(object value)
 		{
-			return value is byte[] ? Encoding.UTF8.GetString(ProtectedData.Unprotect((byte[])value, null, DataProtectionScope.CurrentUser)) : (string)value;
+			return value is byte[] bytes ? Encoding.UTF8.GetString(ProtectedData.Unprotect(bytes, null, DataProtectionScope.CurrentUser)) : (string)value;
 		}
 
 		public String User
